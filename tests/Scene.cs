@@ -1,3 +1,4 @@
+using System;
 using UnityEngine;
 using Xunit;
 
@@ -16,5 +17,38 @@ public abstract class Scene
 		PlayerLoop.Hold(key);
 		PlayerLoop.Frame();
 		PlayerLoop.Release(key);
+	}
+
+	protected static void Until(Func<bool> done)
+	{
+		for (int frame = 0; frame < 2000 && !done(); frame++)
+			PlayerLoop.Frame();
+	}
+
+	// Each arrow moves one step that way and turns the walker to face it; isWalking while a key is held.
+	protected static void AssertWalksEachWay(Transform walker, Animator anim, float step)
+	{
+		foreach (var (key, dx, dy, z) in new[] { (KeyCode.RightArrow, step, 0f, -90f), (KeyCode.LeftArrow, -step, 0f, 90f), (KeyCode.DownArrow, 0f, -step, 180f), (KeyCode.UpArrow, 0f, step, 0f) })
+		{
+			var before = walker.position;
+			Press(key);
+			Assert.True(anim.GetBool("isWalking"));
+			Assert.Equal(before.x + dx, walker.position.x, 4);
+			Assert.Equal(before.y + dy, walker.position.y, 4);
+			Assert.Equal(z, walker.eulerAngles.z);
+		}
+		PlayerLoop.Frame();
+		Assert.False(anim.GetBool("isWalking"));
+	}
+
+	// Pressing each key from each start leaves the walker where it was.
+	protected static void AssertStopsAt(Transform walker, params (float x, float y, KeyCode key)[] bounds)
+	{
+		foreach (var (x, y, key) in bounds)
+		{
+			walker.position = new Vector3(x, y);
+			Press(key);
+			Assert.Equal(new Vector3(x, y), walker.position);
+		}
 	}
 }
