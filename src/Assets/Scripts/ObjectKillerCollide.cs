@@ -57,7 +57,6 @@ public class ObjectKillerCollide : MonoBehaviour
 				Debug.Log("here");
 				ySpeed -= 0.03f;
 				throwableObject.velocity += new Vector2(xSpeed, ySpeed);
-				timeElapsed += Time.deltaTime;
 				LoadLevelAfterTime();
 			}
 			
