@@ -69,7 +69,7 @@ public class RevengeTests : Scene
 		public void HitWhileFalling()
 		{
 			Press(KeyCode.Space);
-			Until(() => body.velocity.y < 0f);
+			PlayerLoop.Until(() => body.velocity.y < 0f);
 			PlayerLoop.Frames(2);
 			thrownObject.SendMessage("OnTriggerEnter2D", killer.GetComponent<Collider2D>());
 		}
@@ -139,17 +139,17 @@ public class RevengeTests : Scene
 
 		Press(KeyCode.Space);
 		Assert.False(scene.textBox.enabled);
-		Until(() => scene.body.velocity.y < 0f);
+		PlayerLoop.Until(() => scene.body.velocity.y < 0f);
 		Assert.True(thrown.position.y > -2.5f);
 		Assert.NotEqual(0f, thrown.eulerAngles.z);
 		Assert.True(thrown.localScale.x < 2f);
-		Until(() => scene.body.velocity.y == 0f);
+		PlayerLoop.Until(() => scene.body.velocity.y == 0f);
 		var stopped = thrown.position;
 		Assert.True(stopped.y < -2.5f);
 		PlayerLoop.Frame();
 		Assert.Equal(stopped, thrown.position);
 
-		Until(() => scene.throwing.Timer <= 0);
+		PlayerLoop.Until(() => scene.throwing.Timer <= 0);
 		PlayerLoop.Frame();
 		Assert.Equal(new Vector3(3.25f, -4.5f, 1f), thrown.position);
 		Assert.Equal(2f, thrown.localScale.x);

@@ -105,7 +105,7 @@ public class RoomAndChoiceTests : Scene
 		Assert.Equal(new Vector3(0f, -2.95f), scene.killer.transform.position);
 		Assert.Equal(7f, scene.car.transform.position.x);
 
-		Until(() => dead.enabled);
+		PlayerLoop.Until(() => dead.enabled);
 		Assert.True(scene.car.transform.position.x <= scene.killer.transform.position.x);
 		Assert.False(scene.killer.GetComponent<Renderer>().enabled);
 		PlayerLoop.Frames(95);
@@ -129,7 +129,7 @@ public class RoomAndChoiceTests : Scene
 		Assert.Equal(90f, scene.killer.transform.eulerAngles.z);
 		Assert.Equal(7.25f, scene.car.transform.position.x);
 
-		Until(() => SceneManager.requestedScene != null);
+		PlayerLoop.Until(() => SceneManager.requestedScene != null);
 		Assert.Equal("SaveEnding", SceneManager.requestedScene);
 		Assert.InRange(scene.killer.transform.position.x, -7.61f, -7.5f);
 	}

@@ -1,4 +1,3 @@
-using System;
 using UnityEngine;
 using Xunit;
 
@@ -17,12 +16,6 @@ public abstract class Scene
 		PlayerLoop.Hold(key);
 		PlayerLoop.Frame();
 		PlayerLoop.Release(key);
-	}
-
-	protected static void Until(Func<bool> done)
-	{
-		for (int frame = 0; frame < 2000 && !done(); frame++)
-			PlayerLoop.Frame();
 	}
 
 	// Each arrow moves one step that way and turns the walker to face it; isWalking while a key is held.

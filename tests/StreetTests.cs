@@ -30,13 +30,13 @@ public class StreetTests : Scene
 
 		scene.story.hideText();
 		PlayerLoop.Hold(KeyCode.UpArrow);
-		Until(() => scene.car.drive);
+		PlayerLoop.Until(() => scene.car.drive);
 		Assert.InRange(scene.player.introCharYPosition, 0.25f, 0.45f);
 		var carX = scene.car.transform.position.x;
 		PlayerLoop.Frame();
 		Assert.Equal(carX - 0.75f, scene.car.transform.position.x, 4);
 
-		Until(() => scene.player.runOver);
+		PlayerLoop.Until(() => scene.player.runOver);
 		Assert.True(scene.car.transform.position.x <= scene.player.transform.position.x);
 		Assert.False(scene.player.GetComponent<Renderer>().enabled);
 		Assert.True(deadBody.enabled);

@@ -26,16 +26,10 @@ if (!scene.story.textDisplay.enabled)
 	Console.WriteLine("The story text hides.");
 
 PlayerLoop.Hold(KeyCode.UpArrow);
-Until(() => scene.car.drive);
+PlayerLoop.Until(() => scene.car.drive);
 Console.WriteLine($"The car starts to drive: the player is at {scene.player.transform.position}.");
-Until(() => scene.player.runOver);
+PlayerLoop.Until(() => scene.player.runOver);
 Console.WriteLine($"Run over: the dead body shows at {scene.deadBody.transform.position}.");
-Until(() => SceneManager.requestedScene != null);
+PlayerLoop.Until(() => SceneManager.requestedScene != null);
 Console.WriteLine($"Next scene: {SceneManager.requestedScene}");
 return 0;
-
-static void Until(Func<bool> done)
-{
-	for (int frame = 0; frame < 2000 && !done(); frame++)
-		PlayerLoop.Frame();
-}

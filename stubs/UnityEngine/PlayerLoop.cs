@@ -33,6 +33,13 @@ namespace UnityEngine
 				Frame();
 		}
 
+		// Runs frames until done says so, 2000 at the most.
+		public static void Until(System.Func<bool> done)
+		{
+			for (int frame = 0; frame < 2000 && !done(); frame++)
+				Frame();
+		}
+
 		public static void Hold(KeyCode key)
 		{
 			if (Input.held.Add(key))
