@@ -1,7 +1,7 @@
-using System. Collections;
-using System. Collections. Generic;
+using System.Collections;
+using System.Collections.Generic;
 using UnityEngine;
-using UnityEngine. UI;
+using UnityEngine.UI;
 using UnityEngine.SceneManagement;
 
 public class ChangeShirtColor : MonoBehaviour

@@ -1,6 +1,6 @@
 using UnityEngine;
-using UnityEngine. UI;
-using UnityEngine. SceneManagement;
+using UnityEngine.UI;
+using UnityEngine.SceneManagement;
 
 public class ObjectKillerCollide : MonoBehaviour
 {

@@ -1,6 +1,6 @@
 using UnityEngine;
 using UnityEngine.SceneManagement;
-using UnityEngine. UI;
+using UnityEngine.UI;
 public class PlayerMovement : MonoBehaviour
 {
 	public float xSpeed = .1f;

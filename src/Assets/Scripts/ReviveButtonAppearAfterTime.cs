@@ -1,5 +1,5 @@
 using UnityEngine;
-using UnityEngine. SceneManagement;
+using UnityEngine.SceneManagement;
 public class ReviveButtonAppearAfterTime : MonoBehaviour
 {
 	[SerializeField] private float delayBeforeLoading = 10f;
