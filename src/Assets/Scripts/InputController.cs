@@ -57,10 +57,10 @@ public class InputController : MonoBehaviour
 
 	private void OnEnable()
 	{
-		done.onClick.AddListener (MyFunction);
+		done.onClick.AddListener (WriteWelcomeMessage);
 	}
 
-	void MyFunction()
+	void WriteWelcomeMessage()
 	{
 		message = "Welcome " + name + "!" 
 		                           + "\n\nCurrently, you are on your way to " + restaurant + " to eat some delicious " + 
@@ -68,6 +68,6 @@ public class InputController : MonoBehaviour
 		                           "\n\nUse the arrow keys to cross the street and get to the restaurant.";
 		
 		Debug.Log("pressed");
-			Debug.Log("in MyFunction" +  message);
+			Debug.Log("in WriteWelcomeMessage" +  message);
 	}
 }
