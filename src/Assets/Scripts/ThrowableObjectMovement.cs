@@ -74,7 +74,7 @@ public class ThrowableObjectMovement : MonoBehaviour
         }
         if(angleTime && scale >= 0.2)
         { // shirinking the ball as the throw progresses to simulate depth as seen from above
-            scale -= 0.04f%3;
+            scale -= 0.04f;
             throwableObject.transform.localScale = new Vector2(scale, scale);
 
         }
